@@ -14,7 +14,9 @@ namespace AnalyzeCs
             // This throws if called after the first window exists, so Initialize must run first in
             // Main.
             Application.SetCompatibleTextRenderingDefault(false);
+#if NET
             Application.SetHighDpiMode(HighDpiMode.SystemAware);
+#endif
         }
     }
 }
