@@ -173,6 +173,12 @@ namespace SYRALIO
 			}
 
 			// ----------------------
+			// 擬似ｸﾘｯﾌﾟﾎﾞｰﾄﾞに格納（ﾍｯﾀﾞ行を除き、行区切りは"\r"、最終行の改行は除く）
+			// ----------------------
+			m_Clip = sb.ToString().Replace("\r\n", "\r");
+			if (m_Clip.EndsWith("\r")) m_Clip = m_Clip.Remove(m_Clip.Length - 1);
+
+			// ----------------------
 			// ﾍｯﾀﾞ文字列が与えられている場合は、一番上の行にﾍｯﾀﾞ行を追加
 			// ----------------------
 			if(header != string.Empty)	return header + "\r\n" + sb.ToString();
