@@ -74,6 +74,9 @@ namespace Tests
                 "    public Calc()",
                 "    public enum Color",
                 "    public string Name",
+                "    public abstract int Area();",
+                "    public int Sum(Dictionary<string, List<int>> map, int n)",
+                "    public string Title { get; set; }",
                 "}");
 
             Assert.Equal(new[]
@@ -84,6 +87,9 @@ namespace Tests
                 "Constructor|Calc|void||",
                 "enum||Color||",
                 "Property|Name|string||",
+                "Method|Area|int||",
+                "Method|Sum|int|map,n|",
+                "Property|Title|string||",
             }, Texts(table));
         }
 

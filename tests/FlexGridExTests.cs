@@ -64,6 +64,8 @@ namespace Tests
         {
             DataTable table = Table(5);
             FlexGridEx fg = Grid(new DataView(table));
+            // A tab in a cell makes the second line wider than the first.
+            table.Rows[1]["B"] = "b2\tx";
             fg.Select(1, 1, 2, 2);
             fg.SetClipEx(true);
 
@@ -92,6 +94,7 @@ namespace Tests
         public void ClearEx_ClearsEditableCells()
         {
             DataTable table = Table(3);
+            table.DefaultView.Sort = "C DESC";
             FlexGridEx fg = Grid(table);
             fg.Rows[2].AllowEditing = false;
             fg.Cols[3].AllowEditing = false;
@@ -100,6 +103,8 @@ namespace Tests
             fg.ClearEx(true);
 
             Assert.Equal(new[] { "null,null,c1", "a2,b2,c2", "null,null,c3" }, Enumerable.Range(0, 3).Select(i => Row(table, i)));
+            // Sorted, grid row 1 shows table row 2, and each cleared row's edit is ended.
+            Assert.Equal(new[] { DataRowState.Modified, DataRowState.Modified }, new[] { table.Rows[0].RowState, table.Rows[2].RowState });
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
@@ -20,6 +21,12 @@ namespace AnalyzeCs
         private OpenFileDialog ofd;
 
         private System.ComponentModel.IContainer components = null;
+
+        // A generic's type arguments, nested ones included, such as "<string, List<int>>".
+        private static readonly Regex typeArguments = new Regex(@"<(?>[^<>]+|<(?<n>)|>(?<-n>))*(?(n)(?!))>");
+
+        // The modifiers that can come before a parameter's type, such as "ref " or "params ".
+        private static readonly Regex argumentModifiers = new Regex(@"^((ref|out|in|params|this) )+");
 
         #endregion
 
@@ -222,9 +229,10 @@ namespace AnalyzeCs
                         continue;
                     }
 
-                    // Class declarations are skipped before the bare "public" test, which would
-                    // otherwise record them as a Property row.
-                    if (csLine.IndexOf("public class") != -1)
+                    // Class declarations, with modifiers such as static or sealed too, are skipped
+                    // before the "public static" and bare "public" tests, which would otherwise
+                    // record them as a Property row.
+                    if (Regex.IsMatch(csLine, @"public( \w+)* class\b"))
                     {
                         continue;
                     }
@@ -254,7 +262,7 @@ namespace AnalyzeCs
                     if (csLine.IndexOf("public static void") != -1)
                     {
                         string methodName = string.Empty;
-                        string argDefine = csLine.Replace("public static void", "").Trim();
+                        string argDefine = csLine.Replace("public static void", "").Trim().TrimEnd(';');
                         int index1 = argDefine.IndexOf("(");
 
                         if (index1 != -1)
@@ -268,18 +276,20 @@ namespace AnalyzeCs
                                 // For "Add(int a, string b)" this is "int a, string b", which
                                 // becomes "a,b" in F_Argument.
                                 string wkArg = argDefine.Substring(index1 + 1).Replace(")", "");
-                                // Commas inside multi-dimensional array brackets are removed
-                                // before the split on ",", so "int[,] grid, int n" yields two
-                                // parameters, not three.
+                                // Commas inside multi-dimensional array brackets and generic
+                                // type arguments are removed before the split on ",", so
+                                // "int[,] grid, int n" yields two parameters, not three.
                                 wkArg = wkArg.Replace("[,]", "[]").Replace("[,,]", "[]").Replace("[,,,]", "[]");
+                                wkArg = typeArguments.Replace(wkArg, "");
                                 string[] wkArgs = wkArg.Split(',');
                                 for (int idx = 0; idx < wkArgs.Length; idx++)
                                 {
-                                    // Each parameter is split on spaces and token 1 is taken as
-                                    // its name, so "string b" gives "b". A parameter with fewer
+                                    // Each parameter loses its modifiers such as "ref", is split on
+                                    // spaces and token 1 is taken as its name, so "string b" and
+                                    // "ref string b" give "b". A parameter with fewer
                                     // than two tokens throws here and surfaces through the catch
                                     // below with the line count.
-                                    string[] wkArg2 = wkArgs[idx].Trim().Split(' ');
+                                    string[] wkArg2 = argumentModifiers.Replace(wkArgs[idx].Trim(), "").Split(' ');
 
                                     args.Append(wkArg2[1]);
                                     if (idx < wkArgs.Length - 1)
@@ -304,18 +314,20 @@ namespace AnalyzeCs
                     {
                         string typeName = string.Empty;
                         string methodName = string.Empty;
-                        string argDefine = csLine.Replace("public static", "").Trim();
+                        string argDefine = csLine.Replace("public static", "").Trim().TrimEnd(';');
                         int index1 = argDefine.IndexOf("(");
 
                         if (index1 != -1)
                         {
-                            // Only a "Type Name" pair before "(" fills both fields. Any other
-                            // token count leaves them empty, but the row is still added.
-                            string[] types = argDefine.Substring(0, index1).Split(' ');
-                            if (types.Length == 2)
+                            // The last two words before "(" fill the type and name, so modifiers
+                            // such as async are passed over, and ", " is closed up to keep a
+                            // generic type one word. A single word leaves them empty, but the row
+                            // is still added.
+                            string[] types = argDefine.Substring(0, index1).Replace(", ", ",").Split(' ');
+                            if (types.Length >= 2)
                             {
-                                typeName = types[0].Trim();
-                                methodName = types[1].Trim();
+                                typeName = types[types.Length - 2].Trim();
+                                methodName = types[types.Length - 1].Trim();
                             }
 
                             StringBuilder args = new StringBuilder();
@@ -323,10 +335,11 @@ namespace AnalyzeCs
                             {
                                 string wkArg = argDefine.Substring(index1 + 1).Replace(")", "");
                                 wkArg = wkArg.Replace("[,]", "[]").Replace("[,,]", "[]").Replace("[,,,]", "[]");
+                                wkArg = typeArguments.Replace(wkArg, "");
                                 string[] wkArgs = wkArg.Split(',');
                                 for (int idx = 0; idx < wkArgs.Length; idx++)
                                 {
-                                    string[] wkArg2 = wkArgs[idx].Trim().Split(' ');
+                                    string[] wkArg2 = argumentModifiers.Replace(wkArgs[idx].Trim(), "").Split(' ');
 
                                     args.Append(wkArg2[1]);
                                     if (idx < wkArgs.Length - 1)
@@ -345,9 +358,9 @@ namespace AnalyzeCs
                         }
                         else
                         {
-                            // Without "(" the line is taken as a property. Only a line that splits
-                            // into exactly two words fills the type and name.
-                            string[] types = argDefine.Split(' ');
+                            // Without "(" the line is taken as a property. Only text before "{" that
+                            // splits into exactly two words fills the type and name.
+                            string[] types = argDefine.Split('{')[0].Trim().Replace(", ", ",").Split(' ');
                             if (types.Length == 2)
                             {
                                 typeName = types[0].Trim();
@@ -368,7 +381,7 @@ namespace AnalyzeCs
                     if (csLine.IndexOf("public void") != -1)
                     {
                         string methodName = string.Empty;
-                        string argDefine = csLine.Replace("public void", "").Trim();
+                        string argDefine = csLine.Replace("public void", "").Trim().TrimEnd(';');
                         int index1 = argDefine.IndexOf("(");
 
                         if (index1 != -1)
@@ -379,10 +392,11 @@ namespace AnalyzeCs
                             {
                                 string wkArg = argDefine.Substring(index1 + 1).Replace(")", "");
                                 wkArg = wkArg.Replace("[,]", "[]").Replace("[,,]", "[]").Replace("[,,,]", "[]");
+                                wkArg = typeArguments.Replace(wkArg, "");
                                 string[] wkArgs = wkArg.Split(',');
                                 for (int idx = 0; idx < wkArgs.Length; idx++)
                                 {
-                                    string[] wkArg2 = wkArgs[idx].Trim().Split(' ');
+                                    string[] wkArg2 = argumentModifiers.Replace(wkArgs[idx].Trim(), "").Split(' ');
 
                                     args.Append(wkArg2[1]);
                                     if (idx < wkArgs.Length - 1)
@@ -406,17 +420,17 @@ namespace AnalyzeCs
                     {
                         string typeName = string.Empty;
                         string methodName = string.Empty;
-                        string argDefine = csLine.Replace("public", "").Trim();
+                        string argDefine = csLine.Replace("public", "").Trim().TrimEnd(';');
                         int index1 = argDefine.IndexOf("(");
 
                         if (index1 != -1)
                         {
                             string attr = "Method";
-                            string[] types = argDefine.Substring(0, index1).Split(' ');
-                            if (types.Length == 2)
+                            string[] types = argDefine.Substring(0, index1).Replace(", ", ",").Split(' ');
+                            if (types.Length >= 2)
                             {
-                                typeName = types[0].Trim();
-                                methodName = types[1].Trim();
+                                typeName = types[types.Length - 2].Trim();
+                                methodName = types[types.Length - 1].Trim();
                             }
                             else if (types.Length == 1)
                             {
@@ -432,10 +446,11 @@ namespace AnalyzeCs
                             {
                                 string wkArg = argDefine.Substring(index1 + 1).Replace(")", "");
                                 wkArg = wkArg.Replace("[,]", "[]").Replace("[,,]", "[]").Replace("[,,,]", "[]");
+                                wkArg = typeArguments.Replace(wkArg, "");
                                 string[] wkArgs = wkArg.Split(',');
                                 for (int idx = 0; idx < wkArgs.Length; idx++)
                                 {
-                                    string[] wkArg2 = wkArgs[idx].Trim().Split(' ');
+                                    string[] wkArg2 = argumentModifiers.Replace(wkArgs[idx].Trim(), "").Split(' ');
 
                                     args.Append(wkArg2[1]);
                                     if (idx < wkArgs.Length - 1)
@@ -458,7 +473,7 @@ namespace AnalyzeCs
                         }
                         else
                         {
-                            string[] types = argDefine.Split(' ');
+                            string[] types = argDefine.Split('{')[0].Trim().Replace(", ", ",").Split(' ');
                             if (types.Length == 2)
                             {
                                 typeName = types[0].Trim();

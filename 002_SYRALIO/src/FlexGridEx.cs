@@ -214,8 +214,10 @@ namespace SYRALIO
 			// タブで分割し、行/列数から配列を初期化
 			// ----------------------
 			string[] chars = lines[0].Split(new char[] { '\t' });
-			// The array width comes from the first line's field count.
-			string[,] strings = new string[lines.Length, chars.Length];
+			// The widest line sets the array width. Shorter lines are padded with empty strings.
+			int colCount = chars.Length;
+			for (int i=1; i<lines.Length; i++)	colCount = Math.Max(colCount, lines[i].Split(new char[] { '\t' }).Length);
+			string[,] strings = new string[lines.Length, colCount];
 
 			// ----------------------
 			// 行列で配列化
@@ -224,9 +226,10 @@ namespace SYRALIO
 			{
 				chars = lines[i].Split(new char[] { '\t' });
 
-				for (int j=0; j<chars.Length; j++)
+				for (int j=0; j<colCount; j++)
 				{
-					strings[i, j] = chars[j];
+					if (j < chars.Length) strings[i, j] = chars[j];
+					else				  strings[i, j] = string.Empty;
 				}
 			}
 
@@ -295,7 +298,7 @@ namespace SYRALIO
 							cs++;
 											
 							// [End]列数より多い場合は、break
-							if(cs > chars.Length - 1)
+							if(cs > colCount - 1)
 							{
 								break;
 							}
@@ -643,7 +646,7 @@ namespace SYRALIO
 			// ----------------------
 			// 先頭の「|」は無視する
 			// ----------------------
-			if (str[0] == '|')	str = str.Substring(1);
+			if (str.StartsWith("|"))	str = str.Substring(1);
 
 			// ----------------------
 			// 文字列で分解し、指定したものがあるかチェック
@@ -762,9 +765,9 @@ namespace SYRALIO
 
 					DataTable dataTable = (DataTable)this.DataSource;
 
-					// The index is checked against the source's row count, so rows beyond the
-					// data, such as the new-row placeholder, are skipped.
-					if (dataTable.Rows.Count > index) dataTable.Rows[index].EndEdit();
+					// The grid shows the table through its DefaultView, so the index is the view's.
+					// Rows beyond the data, such as the new-row placeholder, are skipped.
+					if (dataTable.DefaultView.Count > index) dataTable.DefaultView[index].EndEdit();
 
 					break;
 

@@ -232,8 +232,8 @@ namespace C1.Win.FlexGrid
         }
 
         /// <summary>
-        /// The index in the data source of the data row shown at a grid row: negative above the
-        /// data, the source's row count below it.
+        /// The index in the bound view (a DataTable's DefaultView) of the data row shown at a grid
+        /// row: negative above the data, the view's row count below it.
         /// </summary>
         internal int GetDataIndex(int row)
         {
@@ -243,13 +243,7 @@ namespace C1.Win.FlexGrid
                 return -1;
             }
 
-            DataTable table = this.dataSource as DataTable;
-            if (index >= this.view.Count)
-            {
-                return (table != null) ? table.Rows.Count : this.view.Count;
-            }
-
-            return (table != null) ? table.Rows.IndexOf(this.view[index].Row) : index;
+            return Math.Min(index, this.view.Count);
         }
 
         // ---------------------------------------------------------------------------------------
