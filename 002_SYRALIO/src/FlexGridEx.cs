@@ -725,9 +725,7 @@ namespace SYRALIO
 			#region プログラム
 
 			// The first editable row is the first one below the fixed rows.
-			int min = this.Rows.Fixed;
-
-			return min;
+			return this.Rows.Fixed;
 
 			#endregion
 		}
@@ -739,9 +737,7 @@ namespace SYRALIO
 		{
 			#region プログラム
 
-			int min = this.Cols.Fixed;
-
-			return min;
+			return this.Cols.Fixed;
 
 			#endregion
 		}
@@ -801,13 +797,11 @@ namespace SYRALIO
 				// ----------------------
 				// DataSourceを"DataTable"又は"DataView"と判断する
 				// ----------------------
-				DataTable dataTable = this.DataSource as DataTable;
 				// Returns a string tag used by the switch in EndEdit. It is empty when the source
 				// is neither a DataTable nor a DataView.
-				if (dataTable != null) return "DataTable";
+				if (this.DataSource is DataTable) return "DataTable";
 
-				DataView dataView = this.DataSource as DataView;
-				if (dataView != null) return "DataView";
+				if (this.DataSource is DataView) return "DataView";
 
 				return string.Empty;
 
